@@ -7,7 +7,7 @@ namespace WPF_Dialogs.Custom_Controls {
     /// DialogButton
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-    public class DialogButton : System.Windows.Controls.Button, global::WPF_Dialogs.Dialogs.IDialog, System.Windows.Markup.IComponentConnector {
+    public class DialogButton : System.Windows.Controls.Button, global::WPF_Dialogs.IDialog, System.Windows.Markup.IComponentConnector {
         
         private bool _contentLoaded;
         

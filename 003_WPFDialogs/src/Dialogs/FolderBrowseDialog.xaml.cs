@@ -11,7 +11,7 @@ namespace WPF_Dialogs.Dialogs {
     /// FolderBrowseDialog
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-    public class FolderBrowseDialog : System.Windows.Window, global::WPF_Dialogs.Dialogs.IDialog, System.Windows.Markup.IComponentConnector {
+    public class FolderBrowseDialog : System.Windows.Window, global::WPF_Dialogs.IDialog, System.Windows.Markup.IComponentConnector {
         
         
         #line 85 "..\..\..\Dialogs\FolderBrowseDialog.xaml"
