@@ -83,6 +83,17 @@ public class LibraryJoinsTests
             .Select(line => Regex.Replace(line, @"\s+", "")));
 
     [Fact]
+    public void EveryWindowThatDefinesDialogButtonClickedAttachesIt()
+    {
+        var windows = SourceFiles("*.xaml.cs")
+            .Where(f => File.ReadAllText(f).Contains("void DialogButton_clicked("))
+            .ToList();
+
+        Assert.NotEmpty(windows);
+        Assert.All(windows, f => Assert.Contains("\"DialogButton_clicked\"", File.ReadAllText(f[..^".cs".Length])));
+    }
+
+    [Fact]
     public void EveryDialogResultInTheMarkupNamesAMember()
     {
         var values = SourceFiles("*.xaml")
