@@ -251,13 +251,13 @@ namespace WPF_Dialogs.Dialogs {
 
             //jeder Ordner aus dem Array dirs wird in den TreeView eingetragen
             for (int i = 0; i < dirs.Length; i++) {
-                // Only one filter applies per folder. While empty folders are hidden, the hidden
-                // attribute is not tested; the hidden test runs only when empty folders are shown.
+                // While empty folders are hidden, hidden folders are also left out unless they
+                // are shown; while empty folders are shown, only the hidden test applies.
                 // Any exception, such as a folder that cannot be read, leaves that folder out.
                 try {
                     //Falschindikation kann bei GetDirectories kommen, weil nicht jeder Ordner geöffnet werden kann.
                     if (checkBoxEmptyFolders.IsChecked != true) {
-                        if (!folderIsEmpty(dirs[i])) {
+                        if (!folderIsEmpty(dirs[i]) && (checkBoxHiddenFolders.IsChecked == true || !folderIsHidden(dirs[i]))) {
                             //für den aktuellen Ordner wird jeder Ordner innerhalb des Ordners in den TreeView eingetragen
                             tvi.Items.Add(createTreeVieItem(dirs[i]));
                         }
@@ -374,7 +374,7 @@ namespace WPF_Dialogs.Dialogs {
                     try {
                         //Falschindikation kann bei GetDirectories kommen, weil nicht jeder Ordner geöffnet werden kann.
                         if (checkBoxEmptyFolders.IsChecked != true) {
-                            if (!folderIsEmpty(dirs[i2])) {
+                            if (!folderIsEmpty(dirs[i2]) && (checkBoxHiddenFolders.IsChecked == true || !folderIsHidden(dirs[i2]))) {
                                 //für den aktuellen Ordner wird jeder Ordner innerhalb des Ordners in den TreeView eingetragen
                                 tvi.Items.Add(createTreeVieItem(dirs[i2]));
                             }
@@ -413,7 +413,7 @@ namespace WPF_Dialogs.Dialogs {
         /// <param name="sender">hat keine Bedeutung.</param>
         /// <param name="e">hat keine Bedeutung.</param>
         private void computer_Expanded(object sender, RoutedEventArgs e) {
-            TreeViewItem tvi = getTreeViewItem((TreeViewItem)treeViewFolders.Items[0],"Computer");
+            TreeViewItem tvi = getTreeViewItem((TreeViewItem)treeViewFolders.Items[0],TextForComputer);
             //das Platzhalter-Item für das + wird wieder gelöscht.
             if (tvi.Items.Count <= 1 && tvi.IsExpanded) {
                 tvi.Items.Clear();
@@ -425,7 +425,7 @@ namespace WPF_Dialogs.Dialogs {
                     // be read, for example one that is not ready, throws here and is skipped.
                     try {
                         if (checkBoxEmptyFolders.IsChecked != true) {
-                            if (!folderIsEmpty(dirs[i2])) {
+                            if (!folderIsEmpty(dirs[i2]) && (checkBoxHiddenFolders.IsChecked == true || !folderIsHidden(dirs[i2]))) {
                                 //für den aktuellen Ordner wird jeder Ordner innerhalb des Ordners in den TreeView eingetragen
                                 tvi.Items.Add(createTreeVieItem(dirs[i2]));
                             }
@@ -508,19 +508,18 @@ namespace WPF_Dialogs.Dialogs {
         /// </summary>
         private void selectPath() {
             if (SelectedPath != "" && SelectedPath != InitialPath) {
-                string[] path = SelectedPath.Split('\\');
+                string[] path = SelectedPath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
                 TreeViewItem tvi = (TreeViewItem)treeViewFolders.Items[0];
 
                 //Startindex im Path; beim Start am Desktop wird über den Computer-Knoten gesucht.
                 int x = 0;
                 if (InitialPath != SpecialFolders(ESpecialFolders.Desktop)) {
-                    string[] split = InitialPath.Split('\\');
-                    x = path.Length - split.Length;
-                    x += 2;
+                    string[] split = InitialPath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
+                    x = split.Length;
                 } else {
                     // From the desktop the walk starts at the Computer node. path[0] is a drive
                     // name such as "C:", which matches the header of that drive's node.
-                    tvi = getTreeViewItem(tvi, "Computer");
+                    tvi = getTreeViewItem(tvi, TextForComputer);
                     tvi.IsSelected = true;
                     tvi.IsExpanded = true;
                 }
@@ -587,7 +586,7 @@ namespace WPF_Dialogs.Dialogs {
                     else depth += 2;
                 } else {
                     if (path.Length == 3) depth = 3;
-                    else depth -= 3;
+                    else depth += 2;
                 }
             } else {
                 depth -= gND(InitialPath);
@@ -659,16 +658,15 @@ namespace WPF_Dialogs.Dialogs {
                 // The tree is rebuilt from InitialPath, and the walk below then finds the node
                 // whose subfolders changed.
                 loadFolders("");
-                string[] selPath = SelectedPath.Split('\\');
+                string[] selPath = SelectedPath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
                 TreeViewItem tvi = (TreeViewItem)treeViewFolders.Items[0];
 
                 int x = 0;
                 if (InitialPath != SpecialFolders(ESpecialFolders.Desktop)) {
-                    string[] split = InitialPath.Split('\\');
-                    x = selPath.Length - split.Length;
-                    x += 2;
+                    string[] split = InitialPath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
+                    x = split.Length;
                 } else
-                    tvi = getTreeViewItem(tvi, "Computer");
+                    tvi = getTreeViewItem(tvi, TextForComputer);
 
                 for (int i = x; i < selPath.Length; i++)
                     tvi = getTreeViewItem(tvi, selPath[i]);
