@@ -492,8 +492,8 @@ namespace WPF_Dialogs.Dialogs {
             // case-sensitively. With InitialPath "D:\Work", "D:\Work\A" passes, while
             // "D:\Workshop" and "D:\work\A" fail.
             if(InitialPath != SpecialFolders(ESpecialFolders.Desktop)) {
-                string[] initpath = InitialPath.Split('\\');
-                string[] selpath = SelectedPath.Split('\\');
+                string[] initpath = InitialPath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] selpath = SelectedPath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
 
                 for (int i = 0; i < initpath.Length; i++) {
                     if (i >= selpath.Length || selpath[i] != initpath[i])
@@ -838,7 +838,7 @@ namespace WPF_Dialogs.Dialogs {
             // The rename dialog is prefilled with the current folder name.
             if (r.showDialog(tvi.Header.ToString()) == EDialogResult.OK) {
                 try {
-                    if (System.IO.Directory.Exists(SelectedPath + "\\" + r.FolderName)) {
+                    if (System.IO.Directory.Exists(SelectedPath.Remove(SelectedPath.LastIndexOf('\\')) + "\\" + r.FolderName)) {
                         Exception ex = new Exception("There is an Folder with this name in this directory!");
                         throw ex;
                     }
@@ -878,7 +878,7 @@ namespace WPF_Dialogs.Dialogs {
                     SelectedPath = System.IO.Directory.GetParent(SelectedPath).FullName;
                     if (SelectedPath == InitialPath)
                         loadFolders("");
-                    else reloadFolder(System.IO.Directory.GetParent(SelectedPath).FullName, SelectedPath);
+                    else reloadFolder(System.IO.Path.GetDirectoryName(SelectedPath), SelectedPath);
                     
                 } catch (System.IO.IOException ioex) {
                     throw ioex;
