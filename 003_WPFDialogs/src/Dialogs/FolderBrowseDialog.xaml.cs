@@ -870,9 +870,9 @@ namespace WPF_Dialogs.Dialogs {
             
             if (d.showDialog() == EDialogResult.OK) {
                 try {
-                    // Directory.Delete without the recursive flag throws IOException for a folder
-                    // that still has contents.
-                    System.IO.Directory.Delete(tvi.ToolTip.ToString());
+                    // The folder is deleted together with its files and subfolders, since by
+                    // default the tree lists only folders that are not empty.
+                    System.IO.Directory.Delete(tvi.ToolTip.ToString(), true);
                     // Selection moves to the parent. Passing that same path as newFolder keeps it
                     // selected after the reload.
                     SelectedPath = System.IO.Directory.GetParent(SelectedPath).FullName;
