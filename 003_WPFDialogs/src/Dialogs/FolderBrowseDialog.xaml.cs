@@ -870,8 +870,7 @@ namespace WPF_Dialogs.Dialogs {
             
             if (d.showDialog() == EDialogResult.OK) {
                 try {
-                    // The folder is deleted together with its files and subfolders, since by
-                    // default the tree lists only folders that are not empty.
+                    // The folder is deleted together with its files and subfolders.
                     System.IO.Directory.Delete(tvi.ToolTip.ToString(), true);
                     // Selection moves to the parent. Passing that same path as newFolder keeps it
                     // selected after the reload.
