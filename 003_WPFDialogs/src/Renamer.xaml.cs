@@ -67,7 +67,7 @@ namespace WPF_Dialogs
 
     private void textBoxFolderName_KeyUp(object sender, System.Windows.Input.KeyEventArgs e)
     {
-      if ((e.Key == Key.Return) || (e.Key == Key.Return))
+      if ((e.Key == Key.Enter) || (e.Key == Key.Return))
       {
         // Enter counts as OK; the result is set before Close so that showDialog returns it.
         DialogResult = EDialogResult.OK;
