@@ -233,13 +233,13 @@ namespace WPF_Dialogs.Dialogs {
 
         /// <summary>
         /// Lädt die Unterordner von übergebenen Pfad in den TreeView.
-        /// In diese Methode wird für jeden Unterordner die Methode createTreeVieItem aufgerufen.
+        /// In diese Methode wird für jeden Unterordner die Methode createTreeViewItem aufgerufen.
         /// </summary>
         /// <param name="path">Der Ordner von dem geladen werden soll</param>
         /// <returns>TreeViewItem, das den Pfad und alle geladenen Unterordner repräsentiert.</returns>
         private TreeViewItem loadDirectories(string path) {
             //TreeViewItem wird erstellt, das Item, das zurückgegeben wird
-            TreeViewItem tvi = createTreeVieItem(path);
+            TreeViewItem tvi = createTreeViewItem(path);
             //zuerst alle Items (auch das Platzhalter-Item) löschen
             tvi.Items.Clear();
             //trägt beim Start am Desktop die Eigenen Dateien und den "Computer" in den Desktop ein
@@ -259,15 +259,15 @@ namespace WPF_Dialogs.Dialogs {
                     if (checkBoxEmptyFolders.IsChecked != true) {
                         if (!folderIsEmpty(dirs[i]) && (checkBoxHiddenFolders.IsChecked == true || !folderIsHidden(dirs[i]))) {
                             //für den aktuellen Ordner wird jeder Ordner innerhalb des Ordners in den TreeView eingetragen
-                            tvi.Items.Add(createTreeVieItem(dirs[i]));
+                            tvi.Items.Add(createTreeViewItem(dirs[i]));
                         }
                     } else if (checkBoxHiddenFolders.IsChecked != true) {
                         if (!folderIsHidden(dirs[i])) {
                             //für den aktuellen Ordner wird jeder Ordner innerhalb des Ordners in den TreeView eingetragen
-                            tvi.Items.Add(createTreeVieItem(dirs[i]));
+                            tvi.Items.Add(createTreeViewItem(dirs[i]));
                         }
                     } else {//wenn beides an ist, müssen diese auch angezeigt werden
-                        tvi.Items.Add(createTreeVieItem(dirs[i]));
+                        tvi.Items.Add(createTreeViewItem(dirs[i]));
                     }
                     
                 } catch (Exception) { }
@@ -291,7 +291,7 @@ namespace WPF_Dialogs.Dialogs {
         /// </summary>
         /// <param name="path">setzt den path des TreeViewItems.</param>
         /// <returns>das erstellte TreeViewItem.</returns>
-        private TreeViewItem createTreeVieItem(string path) {
+        private TreeViewItem createTreeViewItem(string path) {
             //createTreeViewItem wird erstellt, das am ende zurückgegeben wird
             TreeViewItem tvi = new TreeViewItem();
             //Informationen für createTreeViewItem
@@ -376,15 +376,15 @@ namespace WPF_Dialogs.Dialogs {
                         if (checkBoxEmptyFolders.IsChecked != true) {
                             if (!folderIsEmpty(dirs[i2]) && (checkBoxHiddenFolders.IsChecked == true || !folderIsHidden(dirs[i2]))) {
                                 //für den aktuellen Ordner wird jeder Ordner innerhalb des Ordners in den TreeView eingetragen
-                                tvi.Items.Add(createTreeVieItem(dirs[i2]));
+                                tvi.Items.Add(createTreeViewItem(dirs[i2]));
                             }
                         } else if (checkBoxHiddenFolders.IsChecked != true) {
                             if (!folderIsHidden(dirs[i2])) {
                                 //für den aktuellen Ordner wird jeder Ordner innerhalb des Ordners in den TreeView eingetragen
-                                tvi.Items.Add(createTreeVieItem(dirs[i2]));
+                                tvi.Items.Add(createTreeViewItem(dirs[i2]));
                             }
                         } else {//wenn beides an ist, müssen diese auch angezeigt werden
-                        tvi.Items.Add(createTreeVieItem(dirs[i2]));
+                        tvi.Items.Add(createTreeViewItem(dirs[i2]));
                         }
                     } catch (Exception) { }
                 }
@@ -427,15 +427,15 @@ namespace WPF_Dialogs.Dialogs {
                         if (checkBoxEmptyFolders.IsChecked != true) {
                             if (!folderIsEmpty(dirs[i2]) && (checkBoxHiddenFolders.IsChecked == true || !folderIsHidden(dirs[i2]))) {
                                 //für den aktuellen Ordner wird jeder Ordner innerhalb des Ordners in den TreeView eingetragen
-                                tvi.Items.Add(createTreeVieItem(dirs[i2]));
+                                tvi.Items.Add(createTreeViewItem(dirs[i2]));
                             }
                         } else if (checkBoxHiddenFolders.IsChecked != true) {
                             if (!folderIsHidden(dirs[i2])) {
                                 //für den aktuellen Ordner wird jeder Ordner innerhalb des Ordners in den TreeView eingetragen
-                                tvi.Items.Add(createTreeVieItem(dirs[i2]));
+                                tvi.Items.Add(createTreeViewItem(dirs[i2]));
                             }
                         } else {//wenn beides an ist, müssen diese auch angezeigt werden
-                            tvi.Items.Add(createTreeVieItem(dirs[i2]));
+                            tvi.Items.Add(createTreeViewItem(dirs[i2]));
                         }
                     } catch(Exception) { }
                 }
@@ -459,7 +459,7 @@ namespace WPF_Dialogs.Dialogs {
             tvi.ToolTip = SpecialFolders(ESpecialFolders.Desktop);
             // Documents is added first and Computer second, before loadDirectories adds the
             // desktop's own subfolders.
-            tvi.Items.Add(createTreeVieItem(Environment.GetFolderPath(Environment.SpecialFolder.Personal)));
+            tvi.Items.Add(createTreeViewItem(Environment.GetFolderPath(Environment.SpecialFolder.Personal)));
             
             //Erzeugt einen Computer-Knoten
             TreeViewItem newComputer = new TreeViewItem();
