@@ -567,20 +567,20 @@ namespace WPF_Dialogs.Dialogs {
         /// <param name="path">Path von Ordner.</param>
         /// <returns>Tiefe des Ordners.</returns>
         private int getDepth(string path) {
-            // Depth counts the start folder as 1. With InitialPath "D:\Work", gND gives 2, so
-            // "D:\Work" is 2 - 2 + 1 = 1 and "D:\Work\A" is 3 - 2 + 1 = 2. With TreeDepth 2 the
-            // root can expand but its children cannot.
-            int depth = gND(path);
+            // Depth counts the start folder as 1. With InitialPath "D:\Work",
+            // getNumberOfDirectories gives 2, so "D:\Work" is 2 - 2 + 1 = 1 and "D:\Work\A" is
+            // 3 - 2 + 1 = 2. With TreeDepth 2 the root can expand but its children cannot.
+            int depth = getNumberOfDirectories(path);
             if (InitialPath == SpecialFolders(ESpecialFolders.Desktop)) {
                 // For a desktop start, a path containing the desktop path counts the segments
                 // below it, so the desktop is 0 and its direct subfolder 1. Contains is a
                 // substring test.
                 if (path.Contains(SpecialFolders(ESpecialFolders.Desktop)))
-                    depth -= gND(SpecialFolders(ESpecialFolders.Desktop));
+                    depth -= getNumberOfDirectories(SpecialFolders(ESpecialFolders.Desktop));
                 else if (path.Contains(SpecialFolders(ESpecialFolders.Documents))) {
                     // Documents itself gets 1. A folder under it gets its segment count below
                     // Documents plus 2, so a direct subfolder of Documents is 3.
-                    depth -= gND(SpecialFolders(ESpecialFolders.Documents));
+                    depth -= getNumberOfDirectories(SpecialFolders(ESpecialFolders.Documents));
                     if (path == SpecialFolders(ESpecialFolders.Documents))
                         depth++;
                     else depth += 2;
@@ -589,7 +589,7 @@ namespace WPF_Dialogs.Dialogs {
                     else depth += 2;
                 }
             } else {
-                depth -= gND(InitialPath);
+                depth -= getNumberOfDirectories(InitialPath);
                 depth++;
             }
             return depth;
@@ -716,7 +716,7 @@ namespace WPF_Dialogs.Dialogs {
         /// </summary>
         /// <param name="path">path von den Folder, die überprüft werden sollen</param>
         /// <returns>Anzahl der durch "\" getrennten Teile im Pfad.</returns>
-        private int gND(string path) {
+        private int getNumberOfDirectories(string path) {
             // This counts the parts split at backslashes. "D:\Work\A" gives 3, and "C:\" gives 2
             // because of the empty part after the trailing backslash.
             return path.Split('\\').Length;
