@@ -200,7 +200,6 @@ namespace WPF_Dialogs.Dialogs {
         private void loadFolders(string initialPath = "") {
             //löschen aller Items aus dem TreeView
             treeViewFolders.Items.Clear();
-            Exception ex;
             //die neue InitialPath wird gesetzt
             if (initialPath != "")
                 InitialPath = initialPath;
@@ -208,20 +207,17 @@ namespace WPF_Dialogs.Dialogs {
             // The tree has already been cleared, so a failed check leaves it empty. An empty
             // initialPath keeps the current InitialPath.
             if (!System.IO.Directory.Exists(InitialPath)) {
-                ex = new Exception("The Initial Path doesn't exist.");
-                throw ex;
+                throw new Exception("The Initial Path doesn't exist.");
             }
             //Prüfung des SelectedPath
             if (SelectedPath != "") {
                 if (!System.IO.Directory.Exists(SelectedPath)) {
-                    ex = new Exception("The Selected Path doesn't exist.");
-                    throw ex;
+                    throw new Exception("The Selected Path doesn't exist.");
                 }
                 // SelectedPath must lie below InitialPath, because selectPath walks down from the
                 // root node to reach it.
                 if (!selectedPathIsInInitialpath()) {
-                    ex = new Exception("The Selected Path isn't part of the Initial Path.");
-                    throw ex;
+                    throw new Exception("The Selected Path isn't part of the Initial Path.");
                 }
             }
             //das erste Element des TreeViews Items wird gesetzt.
@@ -368,7 +364,7 @@ namespace WPF_Dialogs.Dialogs {
                 // and expanding does not reload them.
                 tvi.Items.Clear();
                 //alle Ordner des aktuellen Pfad werden in das Array eingelesen
-                string[] dirs = System.IO.Directory.GetDirectories(((TreeViewItem)tvi).ToolTip.ToString());
+                string[] dirs = System.IO.Directory.GetDirectories(tvi.ToolTip.ToString());
                 //jeder Ordner aus dem Array dirs wird in den TreeView eingetragen
                 for (int i2 = 0; i2 < dirs.Length; i2++) {
                     try {
@@ -839,8 +835,7 @@ namespace WPF_Dialogs.Dialogs {
             if (r.showDialog(tvi.Header.ToString()) == EDialogResult.OK) {
                 try {
                     if (System.IO.Directory.Exists(SelectedPath.Remove(SelectedPath.LastIndexOf('\\')) + "\\" + r.FolderName)) {
-                        Exception ex = new Exception("There is an Folder with this name in this directory!");
-                        throw ex;
+                        throw new Exception("There is an Folder with this name in this directory!");
                     }
                     System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(tvi.ToolTip.ToString());
                     // This replaces the last segment: "D:\Work\Old" renamed to "New" becomes
