@@ -130,10 +130,10 @@ namespace WPF_Dialogs.Dialogs {
         public FolderBrowseDialog() {
             InitializeComponent();
 
-            // This makes one empty slot per ESpecialFolders value (nine, indices 0 to 8), so the
-            // assignments below can index by enum cast. Adding an enum member needs a matching
-            // slot.
-            for (int i = 0; i <= 8; i++)
+            // This makes one empty slot per ESpecialFolders value, up to programFilesX86, the last
+            // one, so the assignments below can index by enum cast. A member added after it needs
+            // the loop to end at the new last one.
+            for (int i = 0; i <= (int)ESpecialFolders.programFilesX86; i++)
                 specialFolders.Add("");
 
             specialFolders[(int)ESpecialFolders.Desktop] = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
